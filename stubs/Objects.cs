@@ -200,11 +200,18 @@ namespace UnityEngine
 		/// <summary>Whether some other collider's box lay just under this one after the last Move.</summary>
 		public bool isGrounded { get; private set; }
 
+		/// <summary>Adds the motion to the position, but stops on the top of a box that lay under it.</summary>
 		public void Move(Vector3 motion)
 		{
+			float bottom = bounds.min.y;
 			transform.position += motion;
 			Bounds own = bounds;
-			isGrounded = Host.Colliders().Any(c => c.gameObject != gameObject && c.bounds.Under(own));
+			List<float> tops = Host.Colliders().Where(c => c.gameObject != gameObject).Select(c => c.bounds)
+				.Where(b => b.Across(own) && b.max.y <= bottom + 0.01f).Select(b => b.max.y).ToList();
+			float floor = tops.DefaultIfEmpty(float.MinValue).Max();
+			if (own.min.y < floor)
+				transform.position += new Vector3(0, floor - own.min.y, 0);
+			isGrounded = tops.Any(top => bounds.min.y - top <= 0.1f);
 		}
 	}
 

@@ -94,9 +94,8 @@ namespace UnityEngine
 			return Enumerable.Range(0, 3).All(i => p[i] >= lo[i] && p[i] <= hi[i]);
 		}
 
-		/// <summary>This box's top lies within 0.1 of the other's bottom, and the two overlap across.</summary>
-		internal bool Under(Bounds other) => Math.Abs(max.y - other.min.y) <= 0.1f
-			&& max.x > other.min.x && min.x < other.max.x && max.z > other.min.z && min.z < other.max.z;
+		/// <summary>Seen from above, the two boxes overlap.</summary>
+		internal bool Across(Bounds other) => max.x > other.min.x && min.x < other.max.x && max.z > other.min.z && min.z < other.max.z;
 	}
 
 	public struct Rect
