@@ -25,6 +25,10 @@ public class CanvasController : MonoBehaviour {
 
 	void CheckVideoOnPause()
 	{
+		if(PlayerPrefs.GetInt("Removeads",0) == 0)
+		{
+			AdsManager.Instance.showHeyzapUnity ();
+		}
 	}
 
 
@@ -42,6 +46,10 @@ public class CanvasController : MonoBehaviour {
 
 	void CheckVideoOnGameOver()
 	{
+		if(PlayerPrefs.GetInt("Removeads",0) == 0)
+		{
+			AdsManager.Instance.showUnityHeyzap ();
+		}
 	}
 
 	public void SaveMeUsed()

@@ -10,7 +10,7 @@ public class GameModeSelection : MonoBehaviour {
 	public int TruckTypeSample;
 	public bool IsTruckTesting;
 	private int CurrentLevel;
-	private int VehicleType;
+	private int VehicleType = 1;
 	public GameObject MainCamera,SecondryCamera;
 	public Text LevelLabel,CoinsLabel;
 	public GameObject[] Players;
