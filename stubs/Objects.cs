@@ -152,8 +152,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount => children.Count;
-
 		public Transform GetChild(int index) => children[index];
 
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
