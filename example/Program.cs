@@ -19,7 +19,7 @@ public static class Commands
 	public static GameObject Named(string name) => Host.Objects.FirstOrDefault(o => o.name == name)
 		?? throw new ArgumentException("no object named " + name);
 
-	public static void Wait(float seconds)
+	static void Wait(float seconds)
 	{
 		for (int i = (int)Math.Round(seconds / Scenes.FrameTime); i > 0; i--)
 			Host.Frame(Scenes.FrameTime);

@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class GameTests : SceneTest
@@ -15,10 +14,6 @@ public class GameTests : SceneTest
 		Scenes.Load(1);
 		Do("click GameController tapToPlayFun", "wait 1");
 	}
-
-	static bool Active(string name) => Obj(name).activeSelf;
-
-	static string Shown(string name) => Obj(name).GetComponent<Text>().text;
 
 	static bool State(string name) => Obj("Player").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(name);
 

@@ -1,11 +1,8 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class MenuTests : SceneTest
 {
-	static bool Active(string name) => Obj(name).activeSelf;
-
 	[Theory, InlineData(0, false), InlineData(1, true)]
 	public void MenuShowsTheStoredScoreCoinsAndSound(int removeAds, bool muted)
 	{
@@ -16,8 +13,8 @@ public class MenuTests : SceneTest
 			PlayerPrefs.SetInt("sound", 0);
 		AudioListener.volume = 0.5f;
 		Scenes.Load(0);
-		Assert.Equal("42", Obj("Score").GetComponent<Text>().text);
-		Assert.Equal("7", Obj("Coins").GetComponent<Text>().text);
+		Assert.Equal("42", Shown("Score"));
+		Assert.Equal("7", Shown("Coins"));
 		Assert.Equal(removeAds == 0, output.ToString().Contains("ads: showBanner\nads: ShowInterstitail"));
 		Assert.Equal(muted, Active("soundOff"));
 		Assert.Equal(!muted, Active("soundOn"));

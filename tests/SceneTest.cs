@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine stand-in is static state: one test at a time.
@@ -26,4 +27,8 @@ public abstract class SceneTest
 	}
 
 	protected static GameObject Obj(string name) => Commands.Named(name);
+
+	protected static bool Active(string name) => Obj(name).activeSelf;
+
+	protected static string Shown(string name) => Obj(name).GetComponent<Text>().text;
 }
