@@ -276,7 +276,7 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public Rect rect = new Rect(0, 0, 1, 1);
+		public Rect rect = new Rect { width = 1, height = 1 };
 	}
 }
 
