@@ -167,6 +167,7 @@ public class GameController : MonoBehaviour
 
 	public void ResumeFunc()
 	{
+		CancelInvoke("pausewait");
 		Time.timeScale = 1;
 		pauseDailogue.SetActive(false);
 		gameControls.SetActive(true);

@@ -28,6 +28,7 @@ public class paredal : MonoBehaviour {
 		// While blinking is off, the renderer is forced on every frame.
 		if(!oparega)
 		{
+			CancelInvoke();
 			enableM();
 			operaP=false;
 		}

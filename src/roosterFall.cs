@@ -24,14 +24,16 @@ public class roosterFall : MonoBehaviour {
 			// Falling speed grows by 0.05 units per second for each second spent airborne.
 			fallvelocity-=0.05f *Time.deltaTime;
 		}
+		else
+			fallvelocity = 0;
+
+		moveDirection.y = fallvelocity;
 
 		if(Input.GetKeyDown(KeyCode.UpArrow))
 		{
 			moveDirection.y=20;
 
 		}
-
-		moveDirection.y = fallvelocity;
 
 		// The move is doubled, then scaled by frame time.
 		cc.Move(moveDirection*2 *Time.deltaTime);

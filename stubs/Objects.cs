@@ -171,6 +171,8 @@ namespace UnityEngine
 
 		public void CancelInvoke(string methodName) => Host.invokes.RemoveAll(i => i.target == this && i.method == methodName);
 
+		public void CancelInvoke() => Host.invokes.RemoveAll(i => i.target == this);
+
 		/// <summary>Writes to standard error, the player's log.</summary>
 		public static void print(object message) => Console.Error.WriteLine(message);
 

@@ -52,6 +52,7 @@ public class GameTests : SceneTest
 		AssertLane(0, 320.86f);
 		Do("key UpArrow");
 		Assert.True(State("jump"));
+		Assert.True(PlayerAt.y > 0.5f);
 		Do("key F", "key L", "swipe 500 800 500 1000");
 		Assert.True(State("jump"));
 	}
@@ -159,6 +160,8 @@ public class GameTests : SceneTest
 		Assert.False(Active("pauseDailogue"));
 		Do("key Escape");
 		Assert.True(Active("pauseDailogue"));
+		Do("key Escape", "wait 0.6");
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
