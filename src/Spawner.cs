@@ -43,6 +43,7 @@ public class Spawner : MonoBehaviour {
 			} else {
 				//already spawned second platform
 				//spawn new platform
+				secondPlatform = false;
 				if (RoosterController.platformSelect == 0) {
 					RoosterController.platformSelect = 1;
 					Instantiate (SecondPlatform [0],SecondPlatform [0].transform.position,SecondPlatform [0].transform.rotation);

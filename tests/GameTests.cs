@@ -191,13 +191,14 @@ public class GameTests : SceneTest
 	}
 
 	[Fact]
-	public void SpawnerAddsTheSecondPlatformsInTurn()
+	public void SpawnerAddsTheSecondThenTheFirstPlatformsInTurn()
 	{
 		Scenes.Load(1);
+		RoosterController.platformSelect = 0;
 		Do("trigger Spawner platform");
 		string first = Host.Objects[^1].name;
 		Do($"trigger Spawner {first}");
-		Assert.Equal(new[] { "SecondPlatform0(Clone)", "SecondPlatform1(Clone)" }, new[] { first, Host.Objects[^1].name }.OrderBy(n => n));
+		Assert.Equal(new[] { "SecondPlatform0(Clone)", "platform1(Clone)" }, new[] { first, Host.Objects[^1].name });
 	}
 
 	[Fact]
